@@ -23,6 +23,8 @@ namespace UstAlert
         public Form1()
         {
             InitializeComponent();
+            // Monoはツールバーの入力欄を文字の幅で並べるため、デザイナの幅を最小幅にする
+            mChannel.TextBox.MinimumSize = new Size(100, 0);
         }
 
         #region Event Handler
