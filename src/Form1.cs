@@ -52,11 +52,11 @@ namespace UstAlert
          **************************************************************/
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing for any reason other than Application.Exit is cancelled and only hides the
-            // window, so the tray icons and timers keep running.
+            // Closing for any reason other than Application.Exit or Windows shutdown/logoff is
+            // cancelled and only hides the window, so the tray icons and timers keep running.
             SaveChannel();
 
-            if (CloseReason.ApplicationExitCall != e.CloseReason)
+            if (CloseReason.ApplicationExitCall != e.CloseReason && CloseReason.WindowsShutDown != e.CloseReason)
             {
                 e.Cancel = true;
                 Visible = false;

@@ -239,6 +239,10 @@ namespace UstAlert.Tests
             mForm.Close();
             Assert.False(mForm.Visible);
             Assert.False(mForm.IsDisposed);
+
+            FormClosingEventArgs xShutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            Raise(mForm, "OnFormClosing", xShutdown);
+            Assert.False(xShutdown.Cancel);
             mForm.Dispose();
 
             Start();
