@@ -228,10 +228,16 @@ namespace UstAlert
          **************************************************************/
         private void CheckAll()
         {
-            // With no rows there is nothing to poll. Otherwise mIdx must be a valid row index.
+            // With no rows there is nothing to poll. An index left past the last row by deleted
+            // rows starts the sweep again from the top.
             if (mListView.Rows.Count <= 0)
             {
                 return;
+            }
+
+            if (mIdx >= mListView.Rows.Count)
+            {
+                mIdx = 0;
             }
 
             // A new Ustream is created for each check. Its result comes back through LiveStarted,

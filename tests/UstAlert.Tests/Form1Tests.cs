@@ -286,6 +286,29 @@ namespace UstAlert.Tests
             Assert.Equal("放送中:1", Field<NotifyIcon>("mActiveIcon").Text);
             Assert.True(Field<NotifyIcon>("mActiveIcon").Visible);
             Assert.Empty(Alerts());
+
+            // 確認待ちの最後の行を消しても次のタイマーで落ちない。
+            // "off"の結果が入る時にプロキシを応答しない口へ替え、"nope"を確認待ちにしておく
+            TcpListener xSilent = new TcpListener(IPAddress.Loopback, 0);
+            xSilent.Start();
+            bool xHeld = false;
+            Grid.CellValueChanged += (s, e) =>
+            {
+                if (!xHeld && e.RowIndex == 1 && e.ColumnIndex == 1)
+                {
+                    xHeld = true;
+                    WebRequest.DefaultWebProxy = new WebProxy("http://" + xSilent.LocalEndpoint);
+                }
+            };
+            Select(2);
+            mStub.SetChannels("offair");
+            Raise(Field<System.Windows.Forms.Timer>("mTimer"), "OnTick", EventArgs.Empty);
+            Pump(() => Cell(1, 1) == "offair");
+            Field<ToolStripButton>("mDelBtn").PerformClick();
+            WebRequest.DefaultWebProxy = new WebProxy(mStub.mUrl);
+            xSilent.Stop();
+            Pump(() => false, 500);
+            Raise(Field<System.Windows.Forms.Timer>("mTimer"), "OnTick", EventArgs.Empty);
         }
 
         [Fact]
