@@ -445,6 +445,13 @@ namespace UstAlert
 
             if (xTarRow != null)
             {
+                // 放送中のチャンネルを消す時は放送中の数を減らす
+                string xSt = (string)xTarRow.Cells[1].Value;
+                if (xSt != null && xSt.StartsWith("live"))
+                {
+                    mOnAirCnt--;
+                }
+
                 mListView.Rows.Remove(xTarRow);
             }
         }
