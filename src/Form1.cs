@@ -75,8 +75,6 @@ namespace UstAlert
          **************************************************************/
         private void LiveStarted(object sender, UstreamEventArgs e)
         {
-            MethodInvoker mi = null;
-
             Console.WriteLine("Title:" + e.mTitle);
             Console.WriteLine("Status:" + e.mStatus);
             Console.WriteLine("Img:" + e.mImage);
@@ -118,17 +116,12 @@ namespace UstAlert
                 }
                 else if (!xOldSt.StartsWith("live") && e.mStatus.StartsWith("live"))
                 {
-                    if (mi == null)
-                    {
-                        mi = new MethodInvoker(delegate
-                        {
-                            ShowAlert(e.mTitle, e.mDesc, e.mImage, e.mUrl);
-                        });
-                    }
-
                     // Invoke runs ShowAlert on the thread that owns the form and waits for it to
                     // finish.
-                    Invoke(mi);
+                    Invoke(new MethodInvoker(delegate
+                    {
+                        ShowAlert(e.mTitle, e.mDesc, e.mImage, e.mUrl);
+                    }));
 
                     mOnAirCnt++;
                 }
