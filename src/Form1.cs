@@ -349,12 +349,12 @@ namespace UstAlert
 
         private void ShowAlert(string iTitle, string iDesc, string iImg, string iUrl)
         {
-            AlertForm mDlg = new AlertForm();
-            mDlg.Desc = iDesc;
-            mDlg.Title = iTitle;
-            mDlg.Img = iImg;
-            mDlg.Url = iUrl;
-            mDlg.Show();
+            AlertForm xDlg = new AlertForm();
+            xDlg.Desc = iDesc;
+            xDlg.Title = iTitle;
+            xDlg.Img = iImg;
+            xDlg.Url = iUrl;
+            xDlg.Show();
         }
 
         #endregion
